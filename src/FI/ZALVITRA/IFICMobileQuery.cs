@@ -11,7 +11,7 @@ using BoardInfo = FI.ZALVITRA.Contracts.DataObjects.Mobile.BoardInfo;
 using ChartInfo = FI.ZALVITRA.Contracts.DataObjects.Mobile.ChartInfo;
 
 
-namespace FI.ZALVITRA
+namespace FI.ZALVITRA.Contracts.Service
 {
     /// <summary>
     /// FIC对象查询类　使用IFICQuery代替　　IFICMobileQuery 2012.07.10

@@ -130,7 +130,37 @@ namespace FI.ZALVITRA.Contracts
             typeof(FI.ZALVITRA.Contracts.DataObjects.FRS.ERowDisplayData),
             typeof(FI.ZALVITRA.Contracts.DataObjects.FRS.ERowDisplayData[]),
             typeof(FI.ZALVITRA.Contracts.DataObjects.FRS.ECellDisplayData),
-            typeof(FI.ZALVITRA.Contracts.DataObjects.FRS.ECellDisplayData[])
+            typeof(FI.ZALVITRA.Contracts.DataObjects.FRS.ECellDisplayData[]),
+
+            typeof(string[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.WorkSpaceInfo),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.WorkSpaceInfo[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.BoardInfo),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.BoardInfo[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.ChartInfo),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.ChartInfo[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.BoardPivots),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.BoardPivots[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.CategoryInfo),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.CategoryInfo[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.LevelInfo),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.LevelInfo[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.WorkSpacePivotInfo),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.WorkSpacePivotInfo[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.TableField),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.TableField[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.Pivot),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.Pivot[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.QueryPivots),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.QueryPivots[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.DataTableModel),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.DataTableModel[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.UserParameters),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Chart.UserParameters[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Management.Dependencys),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.Management.Dependencys[]),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.BaseObject.BaseGridWidth),
+            typeof(FI.ZALVITRA.Contracts.DataObjects.BaseObject.BaseGridWidth[])
         };
     }
 

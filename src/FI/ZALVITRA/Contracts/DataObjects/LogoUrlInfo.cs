@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using FI.ZALVITRA.Contracts.Search;
 using Foresight.ServiceModel;
 using Newtonsoft.Json;
 using System.Xml.Linq;
@@ -152,6 +151,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects
             // Each TooltipLanguages access parses the JSON again.
             if (TooltipLanguages != null && TooltipLanguages.Length > 0)
             {
+                // The raw text is the JSON of the entries, so only an entry can be the answer.
+                defaultLang = null;
                 foreach (LogoUrlLanguage item in TooltipLanguages)
                 {
 
@@ -235,6 +236,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
 
             if (LinkNameLanguages != null && LinkNameLanguages.Length > 0)
             {
+                defaultLang = null;
                 foreach (LinkNameLanguage item in LinkNameLanguages)
                 {
 

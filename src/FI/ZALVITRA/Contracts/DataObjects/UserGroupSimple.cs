@@ -115,8 +115,13 @@ namespace FI.ZALVITRA.Contracts.DataObjects
             WriteString(node, "UserGroupFullName", this.UserGroupFullName);
             WriteString(node, "Description", this.Description);
             WriteInteger(node, "GroupMode", this.GroupMode);
-            // Users is written by the base helper without an explicit element name here.
-            SerializeDTOArray(node, this.Users);
+            // Users go into their own "Users" element, which the reader looks for by name.
+            if (this.Users != null)
+            {
+                XElement users = new XElement("Users");
+                node.Add(users);
+                SerializeDTOArray(users, this.Users);
+            }
         }
     }
 }

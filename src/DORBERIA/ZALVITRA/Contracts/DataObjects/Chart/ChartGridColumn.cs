@@ -1,10 +1,10 @@
-using DORBERIA.ZALVITRA.Contracts.DataObjects.Enumeration;
-using Zenlanix.ServiceModel;
+using FI.ZALVITRA.Contracts.DataObjects.Enumeration;
+using Foresight.ServiceModel;
 using Newtonsoft.Json;
 using System;
 using System.Xml.Linq;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// Column of a chart grid, carried between client and server as XML. Unknown elements are

@@ -1,8 +1,8 @@
-using Zenlanix.ServiceModel;
+using Foresight.ServiceModel;
 using Newtonsoft.Json;
 using System.Xml.Linq;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// Chart result whose data is an arbitrary object handled by the base class's object
@@ -27,7 +27,7 @@ namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
                 string memberName = el.Name.ToString();
                 if (IsEqual(memberName, "ChartData"))
                 {
-                    this.ChartData = DataTransferObject2.DeserializeObject(el, ref dummy);
+                    this.ChartData = DataTransferObject2.DeserializeObject(el, out dummy);
                 }
             }
         }

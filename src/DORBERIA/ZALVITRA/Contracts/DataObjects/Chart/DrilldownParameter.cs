@@ -1,10 +1,10 @@
-using Zenlanix.ServiceModel;
+using Foresight.ServiceModel;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// Class for Chart XY cell clicked, also chart cell click for drilldown to next level

@@ -1,9 +1,9 @@
-using DORBERIA.ZALVITRA.Contracts.DataObjects.Enumeration;
-using Zenlanix.ServiceModel;
+using FI.ZALVITRA.Contracts.DataObjects.Enumeration;
+using Foresight.ServiceModel;
 using Newtonsoft.Json;
 using System.Xml.Linq;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// Financial report result payload. FIFRSData is an untyped object written through the base
@@ -31,7 +31,7 @@ namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
                 {
                     // The type reported back by DeserializeObject is not needed here.
                     SupportedTypes dummy = SupportedTypes.None;
-                    FIFRSData = DataTransferObject2.DeserializeObject(el, ref dummy);
+                    FIFRSData = DataTransferObject2.DeserializeObject(el, out dummy);
                 }
             }
         }

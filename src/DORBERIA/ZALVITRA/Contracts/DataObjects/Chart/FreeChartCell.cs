@@ -1,9 +1,9 @@
 using System;
-using Zenlanix.ServiceModel;
+using Foresight.ServiceModel;
 using System.Xml.Linq;
 using Newtonsoft.Json;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// One cell of a free-format chart grid, with position, span and styling. Alignment and

@@ -2,7 +2,7 @@ using Foresight.ServiceModel;
 using Newtonsoft.Json;
 using System;
 using System.Xml.Linq;
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// Column-level display settings for a free report, written to and read from XML by the

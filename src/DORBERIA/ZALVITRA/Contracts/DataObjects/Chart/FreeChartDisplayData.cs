@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 using System;
 using System.Xml.Linq;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// A single cell value of a free report, located by column and row index, carrying both the raw
@@ -47,7 +47,7 @@ namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
                 {
                     // Data is typed object, so it goes through DeserializeObject rather than a
                     // plain string read.
-                    Data = DeserializeObject(item, ref type);
+                    Data = DeserializeObject(item, out type);
                 }
                 else if (IsEqual(name, "Text"))
                 {

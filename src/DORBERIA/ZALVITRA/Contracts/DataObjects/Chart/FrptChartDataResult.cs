@@ -1,9 +1,9 @@
-using Zenlanix.ServiceModel;
+using Foresight.ServiceModel;
 using Newtonsoft.Json;
 using System.Xml.Linq;
-using DORBERIA.ZALVITRA.Contracts.DataObjects.Enumeration;
+using FI.ZALVITRA.Contracts.DataObjects.Enumeration;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// Chart result for a financial report. The nested FrptData travels as an escaped XML string

@@ -6,7 +6,7 @@ using System.Xml.Linq;
 using Foresight.ServiceModel;
 using Newtonsoft.Json;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// Grid Result

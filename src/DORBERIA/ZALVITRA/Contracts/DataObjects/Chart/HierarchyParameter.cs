@@ -3,7 +3,7 @@ using Foresight.ServiceModel;
 using System.Xml.Linq;
 using Newtonsoft.Json;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// Carries a hierarchy setting: ChildrenLeave and the value selected.

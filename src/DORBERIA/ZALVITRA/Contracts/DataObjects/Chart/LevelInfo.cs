@@ -3,7 +3,7 @@ using Foresight.ServiceModel;
 using System.Xml.Linq;
 using Newtonsoft.Json;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// A level in a hierarchy, an integer ID paired with its GradeName.

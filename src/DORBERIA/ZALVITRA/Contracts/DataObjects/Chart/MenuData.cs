@@ -1,4 +1,4 @@
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// Plain menu entry with no XML hooks and no JSON attribute.

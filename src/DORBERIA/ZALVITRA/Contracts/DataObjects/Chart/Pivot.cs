@@ -1,4 +1,4 @@
-using DORBERIA.ZALVITRA.Contracts.DataObjects.Enumeration;
+using FI.ZALVITRA.Contracts.DataObjects.Enumeration;
 using Foresight.ServiceModel;
 using Newtonsoft.Json;
 using System;
@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// A filter selector: its caption, source column, the items offered, the current and default

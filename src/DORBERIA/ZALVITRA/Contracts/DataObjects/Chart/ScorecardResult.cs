@@ -5,7 +5,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Newtonsoft.Json;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// Scorecard Result

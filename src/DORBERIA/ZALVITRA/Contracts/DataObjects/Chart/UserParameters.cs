@@ -1,8 +1,8 @@
-using DORBERIA.ZALVITRA.Contracts.DataObjects.Enumeration;
+using FI.ZALVITRA.Contracts.DataObjects.Enumeration;
 using Newtonsoft.Json;
 using System;
 
-namespace DORBERIA.ZALVITRA.Contracts.DataObjects.Chart
+namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 {
     /// <summary>
     /// 用户配置参数

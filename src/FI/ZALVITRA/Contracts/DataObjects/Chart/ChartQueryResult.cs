@@ -41,10 +41,10 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 }
                 else if (IsEqual(itemName, "Data"))
                 {
-                    // The detected type is returned through the ref argument and then discarded;
+                    // The detected type is returned through the out argument and then discarded;
                     // only the object itself is kept.
                     SupportedTypes temp1 = default(SupportedTypes);
-                    this.Data = DeserializeObject(item, ref temp1);
+                    this.Data = DeserializeObject(item, out temp1);
                 }
             }
         }

@@ -26,7 +26,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 if (IsEqual(itemName, "Value"))
                 {
                     SupportedTypes temp1 = default(SupportedTypes);
-                    this.Value = DeserializeObject(item, ref temp1);
+                    this.Value = DeserializeObject(item, out temp1);
                 }
                 else if (IsEqual(itemName, "DisplayValue"))
                 {

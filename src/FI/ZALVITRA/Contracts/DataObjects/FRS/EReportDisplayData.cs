@@ -255,7 +255,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.FRS
         protected override void OnXmlDeserialize(XElement node)
         {
             base.OnXmlDeserialize(node);
-            // valueType is passed by ref to DeserializeObject, which may set it while decoding the
+            // valueType is passed out of DeserializeObject, which sets it while decoding the
             // stored type of Value.
             SupportedTypes valueType = default(SupportedTypes);
             foreach (XElement n in node.Elements())
@@ -304,7 +304,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.FRS
                 else if (IsEqual(name, "UnderLine"))
                     this.UnderLine = (ECellUnderLine)int.Parse(n.Value);
                 else if (IsEqual(name, "Value"))
-                    this.Value = DeserializeObject(n, ref valueType);
+                    this.Value = DeserializeObject(n, out valueType);
             }
         }
 
