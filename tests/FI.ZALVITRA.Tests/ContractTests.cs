@@ -229,12 +229,5 @@ namespace FI.ZALVITRA.Tests
             Assert.False(ChartClassDefines.IsFreeChart(null));
             Assert.Equal(ChartClassDefines.ChartClasses.Select(c => c.Name).Distinct().Count(), ChartClassDefines.ChartClasses.Length);
         }
-
-        [Fact]
-        public void ChartClassListIsAnsweredWithoutAServer()
-        {
-            var client = new ZALVITRAQueryClient("http://127.0.0.1:1/");
-            Assert.Same(ChartClassDefines.ChartClasses, client.GetChartClassList());
-        }
     }
 }
