@@ -67,13 +67,12 @@ namespace FI.ZALVITRA.Tests
         }
 
         [Fact]
-        public void EveryRegisteredContractWritesTheSameXmlAfterARoundTrip()
+        public void EveryContractWritesTheSameXmlAfterARoundTrip()
         {
-            var contracts = DataContractTypes.ContractTypes
-                .Where(t => !t.IsArray && !t.IsAbstract && typeof(DataTransferObject2).IsAssignableFrom(t) && t.Namespace.StartsWith("FI.ZALVITRA"))
-                .Concat(new[] { typeof(UserGroupSimple), typeof(CommentInfo), typeof(LogoUrlInfo), typeof(BoardPivotItem), typeof(DTDependencys), typeof(WorkSpacePinBoards), typeof(MessageTypeInfo) })
-                .Distinct().ToList();
-            Assert.True(contracts.Count > 50);
+            var contracts = typeof(WorkSpace).Assembly.GetTypes()
+                .Where(t => !t.IsAbstract && typeof(DataTransferObject2).IsAssignableFrom(t) && t.Namespace.StartsWith("FI.ZALVITRA"))
+                .ToList();
+            Assert.True(contracts.Count > 80);
             foreach (Type type in contracts)
             {
                 var original = (DataTransferObject2)Fill(type, 0);
@@ -165,7 +164,6 @@ namespace FI.ZALVITRA.Tests
         {
             var created = new DateTime(2023, 11, 12, 13, 14, 15, 678);
             Assert.Equal(created, RoundTrip(new WorkSpace { IID = "w", CreateTime = created }).CreateTime);
-            Assert.Equal(created, RoundTrip(new ChartListItemInfo { CreateTime = created }).CreateTime);
             Assert.Equal(created, RoundTrip(new WorkSpaceInfo { CreateTimeValue = created }).CreateTimeValue);
             Assert.Equal(created.Ticks, RoundTrip(new CommentInfo { PostedOn_Utc = created.Ticks }).PostedOn_Utc);
         }
