@@ -208,7 +208,7 @@ namespace ZALVITRAServer
 
         public ChartInfo[] GetChartSaveAsList(string type, string groupIID, long level, string creator, string chartName)
         {
-            return store.FilterCharts(type, groupIID, level, creator, chartName).Select(ToChartInfo).ToArray();
+            return GetChartsByFilter(type, groupIID, level, creator, chartName, false);
         }
 
         public ChartQueryResult GetChartData(ChartQueryParam queryparam)
@@ -322,10 +322,12 @@ namespace ZALVITRAServer
     public class MobileQueryService : IFICMobileQuery
     {
         private readonly Store store;
+        private readonly QueryService query;
 
         public MobileQueryService(Store store)
         {
             this.store = store;
+            query = new QueryService(store);
         }
 
         private Mobile.ChartInfo ToChartInfo(ChartEntry c)
@@ -364,12 +366,12 @@ namespace ZALVITRAServer
 
         public bool GetWorkspacePersonalCheck(string wspIID)
         {
-            return store.Workspace(wspIID).PersonalChecked;
+            return query.GetWorkspacePersonalCheck(wspIID);
         }
 
         public GeneratorUrl[] GetGeneratorUrls(string ChartIID, ChartQueryParam param)
         {
-            return new QueryService(store).GetGeneratorUrls(ChartIID, param);
+            return query.GetGeneratorUrls(ChartIID, param);
         }
 
         public bool TestConnection()

@@ -17,6 +17,7 @@ namespace Foresight.ServiceModel
     public abstract class DataTransferObject2
     {
         private static readonly ConcurrentDictionary<string, Type> KnownTypes = new ConcurrentDictionary<string, Type>();
+        private static readonly ConcurrentDictionary<Type, bool> OwnHooks = new ConcurrentDictionary<Type, bool>();
 
         public XDocument ToXml()
         {
@@ -47,11 +48,15 @@ namespace Foresight.ServiceModel
             }
         }
 
+        /// <summary>
+        /// Whether the class declares a hook of its own; asked once per class, since every object's
+        /// serialization passes through here.
+        /// </summary>
         private bool HasOwnHooks()
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            return GetType().GetMethod("OnXmlSerialize", flags).DeclaringType != typeof(DataTransferObject2)
-                || GetType().GetMethod("OnXmlDeserialize", flags).DeclaringType != typeof(DataTransferObject2);
+            return OwnHooks.GetOrAdd(GetType(), type => type.GetMethod("OnXmlSerialize", flags).DeclaringType != typeof(DataTransferObject2)
+                || type.GetMethod("OnXmlDeserialize", flags).DeclaringType != typeof(DataTransferObject2));
         }
 
         public static void RegisterKnownTypes(Type[] types)
