@@ -100,7 +100,7 @@ namespace ZALVITRAServer
 
         public WorkSpacePivotInfo[] GetWorkSpacePivotInfo(string wspIID)
         {
-            return store.Workspace(wspIID).Pivots.Select(p => new WorkSpacePivotInfo { IID = p.IID, Caption = p.Caption, Column = p.Column, DataSourceIID = p.DataSourceIID }).ToArray();
+            return store.Workspace(wspIID).Pivots;
         }
 
         public TableField[] GetDataTableFields(string dataTableIID)

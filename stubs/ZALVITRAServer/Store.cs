@@ -28,18 +28,7 @@ namespace ZALVITRAServer
     public class WorkspaceEntry : Entry
     {
         public bool PersonalChecked;
-        public WorkspacePivotEntry[] Pivots = new WorkspacePivotEntry[0];
-    }
-
-    /// <summary>
-    /// A workspace pivot as stored; WorkSpacePivotInfo itself reads no JSON (its members are opt-in).
-    /// </summary>
-    public class WorkspacePivotEntry
-    {
-        public string IID;
-        public string Caption;
-        public string Column;
-        public string DataSourceIID;
+        public WorkSpacePivotInfo[] Pivots = new WorkSpacePivotInfo[0];
     }
 
     public class BoardEntry : Entry

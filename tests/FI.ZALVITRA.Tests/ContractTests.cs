@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
@@ -9,6 +10,7 @@ using FI.ZALVITRA.Contracts.DataObjects.BaseObject;
 using FI.ZALVITRA.Contracts.DataObjects.Chart;
 using FI.ZALVITRA.Contracts.DataObjects.Management;
 using Foresight.ServiceModel;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace FI.ZALVITRA.Tests
@@ -81,6 +83,69 @@ namespace FI.ZALVITRA.Tests
                 copy.FillFromXml(XElement.Parse(xml));
                 Assert.True(xml == copy.ToXml().ToString(), type.FullName + " changed in a round trip:\n" + xml + "\n" + copy.ToXml());
             }
+        }
+
+        private static T AcrossCultures<T>(T value, string writerCulture, string readerCulture) where T : DataTransferObject2, new()
+        {
+            CultureInfo current = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo(writerCulture);
+                string xml = value.ToXml().ToString();
+                CultureInfo.CurrentCulture = new CultureInfo(readerCulture);
+                T copy = new T();
+                copy.FillFromXml(XElement.Parse(xml));
+                return copy;
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = current;
+            }
+        }
+
+        [Theory]
+        [InlineData("de-DE", "en-US")]
+        [InlineData("en-US", "de-DE")]
+        public void DecimalsReadTheSameUnderAnotherCulture(string writer, string reader)
+        {
+            Assert.Equal(1.5m, AcrossCultures(new ChartGridColumn { Width = 1.5m }, writer, reader).Width);
+            Assert.Equal(1.5m, AcrossCultures(new BaseGridWidth { Width = 1.5m }, writer, reader).Width);
+            Assert.Equal(1.5m, AcrossCultures(new ExtensionColumn { Width = 1.5m }, writer, reader).Width);
+            Assert.Equal(1.5m, AcrossCultures(new DisplayDecimalData { Value = 1.5m }, writer, reader).Value);
+
+            GaugeResult gauge = AcrossCultures(new GaugeResult { MinValue = 0.5m, MaxValue = 1.5m, SegmentValue = new[] { 0.75m }, DisplayXWithInclinedValue = 2.5m }, writer, reader);
+            Assert.Equal(new[] { 0.5m, 1.5m, 0.75m, 2.5m }, new[] { gauge.MinValue, gauge.MaxValue, gauge.SegmentValue.Single(), gauge.DisplayXWithInclinedValue });
+
+            ScatterplotResult scatter = AcrossCultures(new ScatterplotResult { YMax = 1.5m, YMin = 0.5m, XMax = 2.5m, XMin = 0.25m }, writer, reader);
+            Assert.Equal(new decimal?[] { 1.5m, 0.5m, 2.5m, 0.25m }, new[] { scatter.YMax, scatter.YMin, scatter.XMax, scatter.XMin });
+            ScatterplotTarget point = AcrossCultures(new ScatterplotTarget { Value = 1.5m, Weight = 0.5 }, writer, reader);
+            Assert.Equal(1.5m, point.Value);
+            Assert.Equal(0.5, point.Weight);
+        }
+
+        [Fact]
+        public void ABoardWithoutAnIIDIsStillWritten()
+        {
+            Assert.Equal("Sales", RoundTrip(new Board { BoardName = "Sales" }).BoardName);
+        }
+
+        [Fact]
+        public void PivotItemsTravelWholeAsJson()
+        {
+            var item = new PivotItem { Value = "N", Text = "North", PID = "all", Visible = false, HasData = true, Children = new[] { new PivotItem { Value = "NW" } } };
+            PivotItem copy = JsonConvert.DeserializeObject<PivotItem>(JsonConvert.SerializeObject(item));
+            Assert.Equal(new[] { "N", "North", "all", "NW" }, new[] { copy.Value, copy.Text, copy.PID, copy.Children.Single().Value });
+            Assert.False(copy.Visible);
+            Assert.True(copy.HasData);
+
+            var relation = new WorkspacePivotRelation { BoardIID = "b1", ChartIID = "c1", PivotIID = "p1", IsBoard = true, Personal = true };
+            WorkspacePivotRelation relationCopy = JsonConvert.DeserializeObject<WorkspacePivotRelation>(JsonConvert.SerializeObject(relation));
+            Assert.Equal(new[] { "b1", "c1", "p1" }, new[] { relationCopy.BoardIID, relationCopy.ChartIID, relationCopy.PivotIID });
+            Assert.True(relationCopy.IsBoard && relationCopy.Personal);
+
+            var pivot = new WorkSpacePivotInfo { Caption = "Region", DataSourceIID = "ds", PivotItemList = new[] { item }, Relations = new[] { relation } };
+            WorkSpacePivotInfo pivotCopy = JsonConvert.DeserializeObject<WorkSpacePivotInfo>(JsonConvert.SerializeObject(pivot));
+            Assert.Equal(new[] { "Region", "ds", "North", "b1" }, new[] { pivotCopy.Caption, pivotCopy.DataSourceIID, pivotCopy.PivotItemList.Single().Text, pivotCopy.Relations.Single().BoardIID });
         }
 
         [Fact]
@@ -177,6 +242,7 @@ namespace FI.ZALVITRA.Tests
             Assert.Equal("1,2,3,4", copy.BoardBackgroundColor.ToString());
             Assert.Equal("247,142,30,255", copy.ChartBorderColor.ToString());
             Assert.Equal("Arial", copy.Items.Single().Value);
+            Assert.Equal("Arial", JsonConvert.DeserializeObject<StyleInfo>(JsonConvert.SerializeObject(style)).Items.Single().Value);
         }
 
         [Theory]

@@ -116,6 +116,7 @@ namespace FI.ZALVITRA.Tests
 
             var grid = Assert.IsType<GridResult>(query.GetDrilldownChartData("cht-monthly", new ChartQueryParam { ChartIID = "cht-top" }).Data);
             Assert.Equal("Acme", grid.Rows[0].Values[0].DisplayValue);
+            Assert.Equal("Data", grid.Rows[0].Structure);
 
             Assert.Equal("detail.aspx?chart=cht-monthly", query.GetGeneratorUrls("cht-monthly", new ChartQueryParam()).Single().URL);
             Assert.Empty(query.GetGeneratorUrls("cht-top", new ChartQueryParam()));

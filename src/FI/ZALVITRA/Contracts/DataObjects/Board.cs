@@ -107,9 +107,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
         protected override void OnXmlSerialize(XElement node)
         {
             base.OnXmlSerialize(node);
-            // Calls IID.ToString(), so serializing a board whose IID is null throws a
-            // NullReferenceException.
-            WriteString(node, "IID", IID.ToString());
+            WriteString(node, "IID", IID);
             WriteInteger(node, "Level", Level);
             WriteString(node, "BoardDescription", BoardDescription);
             WriteString(node, "BoardName", BoardName);

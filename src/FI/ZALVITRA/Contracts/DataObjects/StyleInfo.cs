@@ -14,10 +14,9 @@ namespace FI.ZALVITRA.Contracts.DataObjects
      public class StyleInfo : DataTransferObject2
      {
          /// <summary>
-         /// Marked for JSON even though private, because Items has only a getter and
-         /// Newtonsoft.Json fills the list through this field.
+         /// Not written to JSON itself: Newtonsoft.Json writes the list as Items and, since Items
+         /// has only a getter, fills this same list through it.
          /// </summary>
-         [JsonProperty]
          List<StringKeyValue> _Items = new List<StringKeyValue>();
 
          /// <summary>

@@ -2,6 +2,7 @@ using FI.ZALVITRA.Contracts.DataObjects.Enumeration;
 using Foresight.ServiceModel;
 using Newtonsoft.Json;
 using System;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace FI.ZALVITRA.Contracts.DataObjects.Chart
@@ -100,7 +101,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             else if (IsEqual(memberName, "HyperlinkDisplayText"))
                 this.HyperlinkDisplayText = el.Value;
             else if (IsEqual(memberName, "Width"))
-                this.Width = Convert.ToDecimal(el.Value);
+                this.Width = Convert.ToDecimal(el.Value, CultureInfo.InvariantCulture);
             else if (IsEqual(memberName, "Sort"))
                 this.Sort = Convert.ToInt32(el.Value);
             else if (IsEqual(memberName, "OrderIndex"))
@@ -149,7 +150,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 
         DataTransferObject2.WriteString(node, "Format", this.Format);
         // Written as text rather than an integer because Width is a decimal.
-        DataTransferObject2.WriteString(node, "Width", this.Width.ToString());
+        DataTransferObject2.WriteString(node, "Width", this.Width.ToString(CultureInfo.InvariantCulture));
         DataTransferObject2.WriteInteger(node, "Sort", this.Sort);
         DataTransferObject2.WriteInteger(node, "OrderIndex", this.OrderIndex);
         DataTransferObject2.WriteInteger(node, "ClockFormat", this.ClockFormat);

@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -115,15 +116,14 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 
                 else if (IsEqual(nName, "MaxValue"))
                 {
-                    // Decimal.Parse uses the current culture, as does the ToString used for
-                    // writing, so a value written under one decimal separator may fail or misread
-                    // under another.
-                    this.MaxValue = Decimal.Parse(element.Value);
+                    // Parsed and written under the invariant culture, so both sides read one
+                    // decimal separator whatever their own culture.
+                    this.MaxValue = Decimal.Parse(element.Value, CultureInfo.InvariantCulture);
                 }
 
                 else if (IsEqual(nName, "MinValue"))
                 {
-                    this.MinValue = Decimal.Parse(element.Value);
+                    this.MinValue = Decimal.Parse(element.Value, CultureInfo.InvariantCulture);
                 }
 
                 else if (IsEqual(nName, "SegmentValue"))
@@ -134,7 +134,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     // writer names them Segment, and their order is the array order.
                     foreach (var seg in element.Elements())
                     {
-                        segments.Add(Decimal.Parse(seg.Value));
+                        segments.Add(Decimal.Parse(seg.Value, CultureInfo.InvariantCulture));
                     }
 
                     this.SegmentValue = segments.ToArray();
@@ -194,8 +194,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 
             // MaxValue and MinValue are always written, so a missing element on read means an
             // older or foreign document; the defaults then stay zero.
-            WriteString(node, "MaxValue", this.MaxValue.ToString());
-            WriteString(node, "MinValue", this.MinValue.ToString());
+            WriteString(node, "MaxValue", this.MaxValue.ToString(CultureInfo.InvariantCulture));
+            WriteString(node, "MinValue", this.MinValue.ToString(CultureInfo.InvariantCulture));
 
             // A null array writes nothing, while an empty array writes an empty SegmentValue
             // element that reads back as an empty array, so null and empty both survive a round
@@ -206,7 +206,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 node.Add(eRoot);
                 foreach (Decimal dec in this.SegmentValue)
                 {
-                    WriteString(eRoot, "Segment", dec.ToString());
+                    WriteString(eRoot, "Segment", dec.ToString(CultureInfo.InvariantCulture));
                 }
             }
 

@@ -154,8 +154,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
     public class ChartGridRow : DataTransferObject2
     {
         /// <summary>
-        /// Structure is declared but neither written nor read, so its value is lost through an XML
-        /// round trip.
+        /// Written as the "VER" element; the reader does not consult it.
         /// </summary>
         private const Byte VER = 0;
 
@@ -212,6 +211,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     this.RowHeight = element.Value;
                 }
 
+                else if (IsEqual(nName, "Structure"))
+                {
+                    this.Structure = element.Value;
+                }
+
 
                 else if (IsEqual(nName, "Values"))
                 {
@@ -237,8 +241,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             base.OnXmlSerialize(node);
             WriteString(node, "VER", VER.ToString());
             WriteString(node, "Caption", this.Caption);
-            // FieldName and RowHeight are left out when null, so on read they stay null; an empty
-            // string is still written and reads back as empty.
+            // FieldName, RowHeight and Structure are left out when null, so on read they stay null;
+            // an empty string is still written and reads back as empty.
             if (FieldName != null)
             {
                 WriteString(node, "FieldName", this.FieldName);
@@ -246,6 +250,10 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             if (RowHeight != null)
             {
                 WriteString(node, "RowHeight", this.RowHeight);
+            }
+            if (Structure != null)
+            {
+                WriteString(node, "Structure", this.Structure);
             }
 
             if (Values != null)

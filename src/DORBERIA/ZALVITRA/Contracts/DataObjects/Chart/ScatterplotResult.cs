@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 using System.Xml.Linq;
@@ -180,9 +181,9 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 
                 if (IsEqual(nName, "Value"))
                 {
-                    // Value is written with decimal.ToString and read with Convert.ToDecimal, both
-                    // under the current culture, so both sides must share one.
-                    this.Value = Convert.ToDecimal(element.Value);
+                    // Value is written and read under the invariant culture, so both sides read
+                    // one decimal separator whatever their own culture.
+                    this.Value = Convert.ToDecimal(element.Value, CultureInfo.InvariantCulture);
 
                 }
                 else if (IsEqual(nName, "Caption"))
@@ -200,7 +201,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 
                 else if (IsEqual(nName, "Weight"))
                 {
-                    this.Weight = Convert.ToDouble(element.Value);
+                    this.Weight = Convert.ToDouble(element.Value, CultureInfo.InvariantCulture);
 
                 }
 
@@ -240,7 +241,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             WriteString(node, "Color", this.Color);
             WriteString(node, "Visible", Visible ? "1" : "0");
 
-            WriteString(node, "Value", this.Value.ToString());
+            WriteString(node, "Value", this.Value.ToString(CultureInfo.InvariantCulture));
 
             WriteString(node, "DisplayValue", this.DisplayValue);
         }
@@ -373,21 +374,21 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 {
                     // Axis bounds are written only when set, so a missing element leaves the
                     // nullable at null, meaning no fixed bound.
-                    this.YMax = Convert.ToDecimal(element.Value);
+                    this.YMax = Convert.ToDecimal(element.Value, CultureInfo.InvariantCulture);
                 }
                 else if (IsEqual(nName, "YMin"))
                 {
-                    this.YMin = Convert.ToDecimal(element.Value);
+                    this.YMin = Convert.ToDecimal(element.Value, CultureInfo.InvariantCulture);
                 }
 
                 else if (IsEqual(nName, "XMax"))
                 {
-                    this.XMax = Convert.ToDecimal(element.Value);
+                    this.XMax = Convert.ToDecimal(element.Value, CultureInfo.InvariantCulture);
 
                 }
                 else if (IsEqual(nName, "XMin"))
                 {
-                    this.XMin = Convert.ToDecimal(element.Value);
+                    this.XMin = Convert.ToDecimal(element.Value, CultureInfo.InvariantCulture);
                 }
                 else if (IsEqual(nName, "HideLabels"))
                 {
@@ -454,27 +455,27 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 }
             }
 
-            // Nullable ToString gives the decimal text only because HasValue is checked first; an
-            // unset bound would write an empty string that would fail to parse on read.
+            // Each bound is written only when it has a value, as invariant decimal text; an unset
+            // bound writes no element.
             if (this.YMax.HasValue)
             {
-                WriteString(node, "YMax", this.YMax.ToString());
+                WriteString(node, "YMax", this.YMax.Value.ToString(CultureInfo.InvariantCulture));
             }
 
             if (this.YMin.HasValue)
             {
 
-                WriteString(node, "YMin", this.YMin.ToString());
+                WriteString(node, "YMin", this.YMin.Value.ToString(CultureInfo.InvariantCulture));
             }
 
             if (this.XMax.HasValue)
             {
-                WriteString(node, "XMax", this.XMax.ToString());
+                WriteString(node, "XMax", this.XMax.Value.ToString(CultureInfo.InvariantCulture));
             }
 
             if (this.XMin.HasValue)
             {
-                WriteString(node, "XMin", this.XMin.ToString());
+                WriteString(node, "XMin", this.XMin.Value.ToString(CultureInfo.InvariantCulture));
             }
 
             WriteString(node, "HideLabels", this.HideLabels.ToString());

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Linq;
 using Newtonsoft.Json;
@@ -60,7 +61,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.BaseObject
                 if (IsEqual(name, "ColumnKey"))
                     this.ColumnKey = n.Value;
                 else if (IsEqual(name, "Width"))
-                    this.Width = Convert.ToDecimal(n.Value);
+                    this.Width = Convert.ToDecimal(n.Value, CultureInfo.InvariantCulture);
                 else if (IsEqual(name, "OrderIndex"))
                     this.OrderIndex = Convert.ToInt32(n.Value);
                 else if (IsEqual(name, "Sort"))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using Foresight.ServiceModel;
@@ -374,7 +375,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 else if (IsEqual(elementKey, "ColorScheme"))
                     ColorScheme = element.Value;
                 else if (IsEqual(elementKey, "DisplayXWithInclinedValue"))
-                    DisplayXWithInclinedValue = Convert.ToDecimal(element.Value);
+                    DisplayXWithInclinedValue = Convert.ToDecimal(element.Value, CultureInfo.InvariantCulture);
                 else if (IsEqual(elementKey, "DestChartIID"))
                     DestChartIID = element.Value;
                 else if (IsEqual(elementKey, "DestChartClassName"))

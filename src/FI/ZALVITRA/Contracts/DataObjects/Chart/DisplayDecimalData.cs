@@ -1,5 +1,6 @@
 using Foresight.ServiceModel;
 using System;
+using System.Globalization;
 using Foresight.Data;
 using System.Xml.Linq;
 using Foresight.Serialization;
@@ -23,8 +24,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 string itemName = item.Name.ToString();
                 if (IsEqual(itemName, "Value"))
                 {
-                    // Convert.ToDecimal depends on culture; an empty element throws.
-                    this.Value = Convert.ToDecimal(item.Value);
+                    // Read under the invariant culture WriteFloat writes with; an empty element throws.
+                    this.Value = Convert.ToDecimal(item.Value, CultureInfo.InvariantCulture);
                 }
                 else if (IsEqual(itemName, "DisplayValue"))
                 {

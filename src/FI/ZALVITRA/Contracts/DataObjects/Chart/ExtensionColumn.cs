@@ -1,5 +1,6 @@
 using Foresight.ServiceModel;
 using System;
+using System.Globalization;
 using Foresight.Data;
 using System.Xml.Linq;
 using Foresight.Serialization;
@@ -94,9 +95,9 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 }
                 else if (IsEqual(itemName, "Width"))
                 {
-                    // Convert.ToDecimal uses the current culture, so a "Width" written under one
-                    // culture's decimal separator can fail or misread under another.
-                    this.Width = Convert.ToDecimal(item.Value);
+                    // Read under the invariant culture it is written with, so the decimal separator
+                    // does not depend on either side's culture.
+                    this.Width = Convert.ToDecimal(item.Value, CultureInfo.InvariantCulture);
                 }
                 else if (IsEqual(itemName, "OrderIndex"))
                 {
@@ -119,8 +120,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             WriteString(node, "DestChartIID", DestChartIID);
             WriteString(node, "DestChartClassName", DestChartClassName);
             WriteString(node, "DestUrl", DestUrl);
-            // Width.ToString() is culture-dependent and must match the parse in OnXmlDeserialize.
-            WriteString(node, "Width", Width.ToString());
+            // Width is written under the invariant culture, matching the parse in OnXmlDeserialize.
+            WriteString(node, "Width", Width.ToString(CultureInfo.InvariantCulture));
             WriteString(node, "OrderIndex", OrderIndex.ToString());
         }
     }

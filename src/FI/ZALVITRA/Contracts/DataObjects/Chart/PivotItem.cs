@@ -9,7 +9,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
     /// <summary>
     /// 数据透视中的值
     /// </summary>
-    [JsonObject(MemberSerialization.OptIn)]
+    [JsonObject]
     public class PivotItem : DataTransferObject2
     {
         /// <summary>

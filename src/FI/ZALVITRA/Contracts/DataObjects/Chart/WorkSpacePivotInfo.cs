@@ -8,7 +8,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
     /// <summary>
     /// 工作空间PIVOT信息
     /// </summary>
-    [JsonObject(MemberSerialization.OptIn)]
+    [JsonObject]
     public class WorkSpacePivotInfo : Pivot
     {
         /// <summary>

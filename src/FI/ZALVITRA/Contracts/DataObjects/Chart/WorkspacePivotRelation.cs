@@ -8,7 +8,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
     /// <summary>
     /// 对象类型
     /// </summary>
-    [JsonObject(MemberSerialization.OptIn)]
+    [JsonObject]
     public class WorkspacePivotRelation : DataTransferObject2
     {
         /// <summary>
