@@ -29,9 +29,9 @@ namespace FI.ZALVITRA
         /// </summary>
         protected override INetChannel GetNetChannel()
         {
-            ZALVITRANetChannel c= new ZALVITRANetChannel(this.ServiceAddress);
-            c.Timeout = this.Timeout;
-            return c;
+            ZALVITRANetChannel channel = new ZALVITRANetChannel(this.ServiceAddress);
+            channel.Timeout = this.Timeout;
+            return channel;
         }
 
         public ZALVITRAHttpClientBase()

@@ -42,7 +42,7 @@ namespace FI.ZALVITRA
                 ms.Position = 0;
                 using (System.IO.Compression.DeflateStream stream = new System.IO.Compression.DeflateStream(ms, System.IO.Compression.CompressionMode.Decompress, true))
                 {
-                    using (System.IO.MemoryStream data2 = new System.IO.MemoryStream())
+                    using (System.IO.MemoryStream output = new System.IO.MemoryStream())
                     {
                         byte[] buffer = new byte[1024];
                         int count = 0;
@@ -50,13 +50,13 @@ namespace FI.ZALVITRA
                         // data, so only a zero count stops the loop.
                         do
                         {
-                            count = stream.Read(buffer, 0, 1024);
+                            count = stream.Read(buffer, 0, buffer.Length);
                             if (count != 0)
                             {
-                                data2.Write(buffer, 0, count);
+                                output.Write(buffer, 0, count);
                             }
                         } while (count != 0);
-                        return data2.ToArray();
+                        return output.ToArray();
                     }
                 }
             }
@@ -85,12 +85,10 @@ namespace FI.ZALVITRA
         /// </summary>
         public byte[] Invoke(byte[] buffer)
         {          
-            byte[] data2 = CompressHelper.Compress(buffer);
+            byte[] compressed = CompressHelper.Compress(buffer);
             FIWebClient client = new FIWebClient(Url);
             client.Timeout = this.Timeout;
-            byte[] data = client.PostDataToServer(data2);
-            byte[] data22 = CompressHelper.Decompress(data);
-            return data22;
+            return CompressHelper.Decompress(client.PostDataToServer(compressed));
         }
 
         #endregion

@@ -255,12 +255,10 @@ namespace FI.ZALVITRA.Contracts
                 {
                     // Parameters keep document order, which must match the order of the remote
                     // method's arguments.
-                    SupportedTypes tt;
                     List<object> list = new List<object>();
                     foreach (var item in subnode.Elements())
                     {
-                        object obj = DataTransferObject2.DeserializeObject(item, out tt);
-                        list.Add(obj);
+                        list.Add(DataTransferObject2.DeserializeObject(item, out _));
                     }
                     this.Parameters = list.ToArray();
                 }               

@@ -114,21 +114,18 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 {
                     // Y, SelectedX, SelectedZ and DrilldownParameter are stored as escaped XML
                     // text, so the element's value must be parsed again here.
-                    string temp1 = item.Value;
                     this.Y = new ChartQueryY();
-                    Y.FillFromXml(XElement.Parse(temp1));
+                    Y.FillFromXml(XElement.Parse(item.Value));
                 }
                 else if (IsEqual(itemName, "SelectedX"))
                 {
-                    string temp1 = item.Value;
                     this.SelectedX = new HierarchyParameter();
-                    SelectedX.FillFromXml(XElement.Parse(temp1));
+                    SelectedX.FillFromXml(XElement.Parse(item.Value));
                 }
                 else if (IsEqual(itemName, "SelectedZ"))
                 {
-                    string temp1 = item.Value;
                     this.SelectedZ = new HierarchyParameter();
-                    SelectedZ.FillFromXml(XElement.Parse(temp1));
+                    SelectedZ.FillFromXml(XElement.Parse(item.Value));
                 }
                 else if (IsEqual(itemName, "SourceIID"))
                 {
@@ -148,9 +145,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 }
                 else if (IsEqual(itemName, "DrilldownParameter"))
                 {
-                    string temp1 = item.Value;
                     this.DrilldownParameter = new DrilldownParameter();
-                    this.DrilldownParameter.FillFromXml(XElement.Parse(temp1));
+                    this.DrilldownParameter.FillFromXml(XElement.Parse(item.Value));
                 }
 
                 else if (IsEqual(itemName, "ChartModifyTime"))
@@ -161,14 +157,14 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 }
                 else if (IsEqual(itemName, "Filters"))
                 {
-                    List<ChartFilter> pivotList = new List<ChartFilter>();
-                    foreach (XElement filter in item.Elements())
+                    List<ChartFilter> filterList = new List<ChartFilter>();
+                    foreach (XElement filterElement in item.Elements())
                     {
-                        ChartFilter pivot = new ChartFilter();
-                        pivot.FillFromXml(filter.Element("root"));
-                        pivotList.Add(pivot);
+                        ChartFilter filter = new ChartFilter();
+                        filter.FillFromXml(filterElement.Element("root"));
+                        filterList.Add(filter);
                     }
-                    this.Filters = pivotList.ToArray();
+                    this.Filters = filterList.ToArray();
                 }
                 else if (IsEqual(itemName, "IsFirstLoad"))
                 {
@@ -185,14 +181,14 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 }
                 else if (IsEqual(itemName, "Params"))
                 {
-                    List<ChartQueryParams> juniperParams = new List<ChartQueryParams>();
+                    List<ChartQueryParams> paramsList = new List<ChartQueryParams>();
                     foreach (XElement queryParamsElement in item.Elements())
                     {
                         ChartQueryParams queryParams = new ChartQueryParams();
                         queryParams.FillFromXml(queryParamsElement.Element("root"));
-                        juniperParams.Add(queryParams);
+                        paramsList.Add(queryParams);
                     }
-                    this.Params = juniperParams.ToArray();
+                    this.Params = paramsList.ToArray();
                 }
             }
 
@@ -222,17 +218,17 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             }
             if (Y != null)
             {
-                // Concatenating with "" turns the XML document into its text form, which is what
-                // the XElement.Parse step in OnXmlDeserialize expects.
-                WriteString(node, "Y", Y.ToXml() + "");
+                // The XML document is written as its text, which is what the XElement.Parse step in
+                // OnXmlDeserialize expects.
+                WriteString(node, "Y", Y.ToXml().ToString());
             }
             if (SelectedX != null)
             {
-                WriteString(node, "SelectedX", SelectedX.ToXml() + "");
+                WriteString(node, "SelectedX", SelectedX.ToXml().ToString());
             }
             if (SelectedZ != null)
             {
-                WriteString(node, "SelectedZ", SelectedZ.ToXml() + "");
+                WriteString(node, "SelectedZ", SelectedZ.ToXml().ToString());
             }
             // Null strings are skipped so that reading back leaves them null rather than setting
             // an empty value.
@@ -246,7 +242,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 
             if (this.DrilldownParameter != null)
             {
-                WriteString(node, "DrilldownParameter", this.DrilldownParameter.ToXml() + "");
+                WriteString(node, "DrilldownParameter", this.DrilldownParameter.ToXml().ToString());
             }
 
             WriteString(node, "ChartModifyTime", this.ChartModifyTime.ToString());
@@ -257,9 +253,9 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 node.Add(filterRootNode);
                 foreach (var item in this.Filters)
                 {
-                    XElement pivotItemNode = new XElement("Filter");
-                    pivotItemNode.Add(item.ToXml().Root);
-                    filterRootNode.Add(pivotItemNode);
+                    XElement filterItemNode = new XElement("Filter");
+                    filterItemNode.Add(item.ToXml().Root);
+                    filterRootNode.Add(filterItemNode);
                 }
             }
             WriteString(node, "IsFirstLoad", IsFirstLoad ? "1" : "0");

@@ -43,8 +43,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 {
                     // The detected type is returned through the out argument and then discarded;
                     // only the object itself is kept.
-                    SupportedTypes temp1 = default(SupportedTypes);
-                    this.Data = DeserializeObject(item, out temp1);
+                    this.Data = DeserializeObject(item, out _);
                 }
             }
         }

@@ -20,14 +20,12 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
         {
             base.OnXmlDeserialize(node);
 
-            SupportedTypes dummy = SupportedTypes.None;
-
             foreach (var el in node.Elements())
             {
                 string memberName = el.Name.ToString();
                 if (IsEqual(memberName, "ChartData"))
                 {
-                    this.ChartData = DataTransferObject2.DeserializeObject(el, out dummy);
+                    this.ChartData = DataTransferObject2.DeserializeObject(el, out _);
                 }
             }
         }

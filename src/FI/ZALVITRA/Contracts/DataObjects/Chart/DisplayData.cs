@@ -25,8 +25,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 string itemName = item.Name.ToString();
                 if (IsEqual(itemName, "Value"))
                 {
-                    SupportedTypes temp1 = default(SupportedTypes);
-                    this.Value = DeserializeObject(item, out temp1);
+                    this.Value = DeserializeObject(item, out _);
                 }
                 else if (IsEqual(itemName, "DisplayValue"))
                 {

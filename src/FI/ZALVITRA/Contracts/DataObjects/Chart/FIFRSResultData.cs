@@ -30,8 +30,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 else if (IsEqual(memberName, "FIFRSData"))
                 {
                     // The type reported back by DeserializeObject is not needed here.
-                    SupportedTypes dummy = SupportedTypes.None;
-                    FIFRSData = DataTransferObject2.DeserializeObject(el, out dummy);
+                    FIFRSData = DataTransferObject2.DeserializeObject(el, out _);
                 }
             }
         }

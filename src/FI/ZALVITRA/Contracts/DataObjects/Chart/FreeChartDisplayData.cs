@@ -26,8 +26,6 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
         protected override void OnXmlDeserialize(XElement node)
         {
             base.OnXmlDeserialize(node);
-            // The type reported by DeserializeObject is kept only for the duration of this call.
-            Foresight.ServiceModel.SupportedTypes type = default(Foresight.ServiceModel.SupportedTypes);
             foreach (var item in node.Elements())
             {
                 var name = item.Name.ToString();
@@ -47,7 +45,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 {
                     // Data is typed object, so it goes through DeserializeObject rather than a
                     // plain string read.
-                    Data = DeserializeObject(item, out type);
+                    Data = DeserializeObject(item, out _);
                 }
                 else if (IsEqual(name, "Text"))
                 {
