@@ -40,7 +40,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
 
                 if (IsEqual(itemName, "IID"))
                 {
-                    IID = Convert.ToString(item.Value);
+                    IID = item.Value;
                 }
                 else if (IsEqual(itemName, "Level"))
                 {
@@ -48,11 +48,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                 }
                 else if (IsEqual(itemName, "BoardDescription"))
                 {
-                    BoardDescription = Convert.ToString(item.Value);
+                    BoardDescription = item.Value;
                 }
                 else if (IsEqual(itemName, "BoardName"))
                 {
-                    BoardName = Convert.ToString(item.Value);
+                    BoardName = item.Value;
                 }
                 else if (IsEqual(itemName, "BoardPivots"))
                 {
@@ -61,15 +61,15 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                     List<BoardPivots> boardPivots = new List<BoardPivots>();
                     foreach (var child in item.Elements())
                     {
-                        BoardPivots chartItem = new BoardPivots();
-                        chartItem.FillFromXml(XElement.Parse(child.Value));
-                        boardPivots.Add(chartItem);
+                        BoardPivots boardPivot = new BoardPivots();
+                        boardPivot.FillFromXml(XElement.Parse(child.Value));
+                        boardPivots.Add(boardPivot);
                     }
                     this.BoardPivots = boardPivots;
                 }
                 else if (IsEqual(itemName, "Creater"))
                 {
-                    Creater = Convert.ToString(item.Value);
+                    Creater = item.Value;
                 }
                 else if (IsEqual(itemName, "IsMyCreate"))
                 {

@@ -56,15 +56,14 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                 if (IsEqual(name, "BoardIndex"))
                     this.BoardIndex = Convert.ToInt32(element.Value);
                 else if (IsEqual(name, "Visibility"))
-                    this.Visibility = ((element.Value == "1") ? true : false);
+                    this.Visibility = element.Value == "1";
                 else if (IsEqual(name, "Selected"))
-                    this.Selected = ((element.Value == "1") ? true : false);
+                    this.Selected = element.Value == "1";
                 else if (IsEqual(name, "BoardPivotPosition"))
                 {
                     // The number is cast straight to Dock without range checking, so an unknown
                     // value is kept as is.
-                    int intType = Convert.ToInt32(element.Value);
-                    this.BoardPivotPosition = (Dock)intType;
+                    this.BoardPivotPosition = (Dock)Convert.ToInt32(element.Value);
                 }
                 else if (IsEqual(name, "BoardPivotPonseralInfos"))
                 {
@@ -73,9 +72,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                     {
                         // As in the workspace data, each pivot entry is XML text that must be
                         // parsed again.
-                        var str = item.Value;
                         BoardPivotPonseralInfo pInfo = new BoardPivotPonseralInfo();
-                        pInfo.FillFromXml(XElement.Parse(str));
+                        pInfo.FillFromXml(XElement.Parse(item.Value));
                         infos.Add(pInfo);
                     }
                     this.BoardPivotPonseralInfos = infos;
@@ -150,7 +148,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                     this.SelectValues = values;
                 }
                 else if (IsEqual(name, "IsMultSelected"))
-                    this.IsMultSelected = ((element.Value == "1") ? true : false);
+                    this.IsMultSelected = element.Value == "1";
                 else if (IsEqual(name, "BoardPivotIID"))
                     this.BoardPivotIID = element.Value;
             }

@@ -82,11 +82,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                 else if (IsEqual(name, "ContainerZIndex"))
                     this.ContainerZIndex = Convert.ToInt32(element.Value);
                 else if (IsEqual(name, "Visibility"))
-                    this.Visibility = ((element.Value == "1") ? true : false);
+                    this.Visibility = element.Value == "1";
                 else if (IsEqual(name, "BorderVisibility"))
-                    this.BorderVisibility = ((element.Value == "1") ? true : false);
+                    this.BorderVisibility = element.Value == "1";
                 else if (IsEqual(name, "PivotVisibility"))
-                    this.PivotVisibility = ((element.Value == "1") ? true : false);
+                    this.PivotVisibility = element.Value == "1";
             }
         }
 

@@ -71,7 +71,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                 if (IsEqual(elementName, "IsSelected"))
                 {
                     // Only the exact text "1" means true. "true", "True" or "0" all read as false.
-                    this.IsSelected = (childNode.Value == "1" ? true : false);
+                    this.IsSelected = childNode.Value == "1";
                 }
                 else if (IsEqual(elementName, "UserGroupID"))
                 {

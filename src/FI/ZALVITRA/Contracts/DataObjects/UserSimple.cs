@@ -90,7 +90,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                 {
                     // Only the exact text "1" is read as true. Any other value, including "true",
                     // gives false.
-                    this.IsSelected = (childNode.Value == "1" ? true : false);
+                    this.IsSelected = childNode.Value == "1";
                 }
                 else if (IsEqual(elementName, "UserID"))
                 {

@@ -33,7 +33,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
             {
                 string name = element.Name.ToString();
                 if (IsEqual(name, "IsChecked"))
-                    this.IsChecked = ((element.Value == "1") ? true : false);
+                    this.IsChecked = element.Value == "1";
                 else if (IsEqual(name, "WorkspacePivotPonseralInfos"))
                 {
                     List<WorkspacePivotPonseralInfo> infos = new List<WorkspacePivotPonseralInfo>();
@@ -42,9 +42,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                         // Each child holds a whole nested object as escaped XML text, so it is
                         // parsed again before filling; text that is not well-formed XML throws
                         // here.
-                        var str = item.Value;
                         WorkspacePivotPonseralInfo pInfo = new WorkspacePivotPonseralInfo();
-                        pInfo.FillFromXml(XElement.Parse(str));
+                        pInfo.FillFromXml(XElement.Parse(item.Value));
                         infos.Add(pInfo);
                     }
                     this.WorkspacePivotPonseralInfos = infos;
@@ -119,7 +118,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                     this.SelectValues = values;
                 }
                 else if (IsEqual(name, "IsMultSelected"))
-                    this.IsMultSelected = ((element.Value == "1") ? true : false);
+                    this.IsMultSelected = element.Value == "1";
                 else if (IsEqual(name, "WorkspacePivotIID"))
                     this.WorkspacePivotIID = element.Value;
             }

@@ -63,7 +63,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
         {
             base.OnXmlSerialize(node);
             // VER is written for readers but is never read back by OnXmlDeserialize.
-            WriteString(node, "VER", ("" + VER));
+            WriteString(node, "VER", VER.ToString());
 
             SerializeObject(node, "IID", IID);
 
@@ -154,7 +154,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
         {
             base.OnXmlSerialize(node);
             // Series writes VER 1, while the other types here write 0.
-            WriteString(node, "VER", ("" + VER));
+            WriteString(node, "VER", VER.ToString());
             SerializeObject(node, "IID", IID);
 
             WriteString(node, "Caption", Caption);
@@ -222,7 +222,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
         protected override void OnXmlSerialize(XElement node)
         {
             base.OnXmlSerialize(node);
-            WriteString(node, "VER", ("" + VER));
+            WriteString(node, "VER", VER.ToString());
             if (Pivots != null)
             {
                 XElement collection = new XElement("Pivots");
@@ -456,11 +456,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 else if (IsEqual(elementKey, "DefaultFixedColumns"))
                     DefaultFixedColumns = Convert.ToInt16(element.Value);
                 else if (IsEqual(elementKey, "FixedColumnsEnabled"))
-                    FixedColumnsEnabled = Convert.ToBoolean(element.Value == "1");
+                    FixedColumnsEnabled = element.Value == "1";
                 else if (IsEqual(elementKey, "UseChartPersonal"))
-                    UseChartPersonal = Convert.ToBoolean(element.Value == "1");
+                    UseChartPersonal = element.Value == "1";
                 else if (IsEqual(elementKey, "HasData"))
-                    HasData = Convert.ToBoolean(element.Value == "1");
+                    HasData = element.Value == "1";
             }
         }
 
@@ -471,7 +471,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
         protected override void OnXmlSerialize(XElement node)
         {
             base.OnXmlSerialize(node);
-            WriteString(node, "VER", ("" + VER));
+            WriteString(node, "VER", VER.ToString());
 
             WriteString(node, "ClassName", ClassName);
             WriteString(node, "ClassIID", ClassIID);
@@ -596,9 +596,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             RefreshTimeSpan = 900;
             // The time is converted to UTC before its ticks are taken, so results built in
             // different time zones compare on the same scale.
-            var value = DateTime.Now;
-            value = value.ToUniversalTime();
-            AsofTime = value.Ticks;
+            AsofTime = DateTime.Now.ToUniversalTime().Ticks;
             DisplayCreateTime = 1;
         }
 
@@ -636,9 +634,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 }
                 else if (IsEqual(elementKey, "Series"))
                 {
-                    // The fully qualified name is needed because the Series field hides the Series
-                    // type inside this class.
-                    List<FI.ZALVITRA.Contracts.DataObjects.Chart.Series> temp = new List<Series>();
+                    List<Series> temp = new List<Series>();
                     foreach (var subElement in element.Elements())
                     {
                         Series obj = new Series();
@@ -663,7 +659,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             base.OnXmlSerialize(node);
             // This writes a second VER element after the one written by ChartResultBase. Neither
             // one is read back.
-            WriteString(node, "VER", ("" + VER));
+            WriteString(node, "VER", VER.ToString());
             if (XValues != null)
             {
                 XElement collection = new XElement("XValues");

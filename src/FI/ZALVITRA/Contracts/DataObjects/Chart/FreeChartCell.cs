@@ -88,13 +88,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 {
                     // The cast accepts any integer, including ones with no defined
                     // FreeChartCellCalcType member.
-                    Int32 cellCalcType = Convert.ToInt32(el.Value);
-                    this.CellCalcType = (FreeChartCellCalcType)cellCalcType;
+                    this.CellCalcType = (FreeChartCellCalcType)Convert.ToInt32(el.Value);
                 }
                 else if (IsEqual(memberName, "CellType"))
                 {
-                    Int32 cellType = Convert.ToInt32(el.Value);
-                    this.CellType = (FreeChartCellType)cellType;
+                    this.CellType = (FreeChartCellType)Convert.ToInt32(el.Value);
                 }
                 else if (IsEqual(memberName, "CellValue"))
                     this.CellValue = el.Value;
@@ -118,13 +116,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     this.RowIndex = Convert.ToInt32(el.Value);
                 else if (IsEqual(memberName, "HAlign"))
                 {
-                    int hAlignment = Convert.ToInt32(el.Value);
-                    this.HAlign = (HAlignment)hAlignment;
+                    this.HAlign = (HAlignment)Convert.ToInt32(el.Value);
                 }
                 else if (IsEqual(memberName, "VAlign"))
                 {
-                    int vAlignment = Convert.ToInt32(el.Value);
-                    this.VAlign = (VAlignment)vAlignment;
+                    this.VAlign = (VAlignment)Convert.ToInt32(el.Value);
                 }
                 else if (IsEqual(memberName, "Indent"))
                     this.Indent = Convert.ToInt32(el.Value);

@@ -82,13 +82,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 {
                     // The stored number is cast without a range check, so a value outside
                     // HAlignment still loads as an undefined enum member.
-                    var value = Convert.ToInt32(item.Value);
-                    HAlign = (HAlignment)value;
+                    HAlign = (HAlignment)Convert.ToInt32(item.Value);
                 }
                 else if (IsEqual(name, "VAlign"))
                 {
-                    var value = Convert.ToInt32(item.Value);
-                    VAlign = (VAlignment)value;
+                    VAlign = (VAlignment)Convert.ToInt32(item.Value);
                 }
                 else if (IsEqual(name, "Indent"))
                 {

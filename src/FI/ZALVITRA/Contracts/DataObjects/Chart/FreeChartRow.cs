@@ -78,13 +78,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 }
                 else if (IsEqual(name, "HAlign"))
                 {
-                    var value = Convert.ToInt32(item.Value);
-                    HAlign = (HAlignment)value;
+                    HAlign = (HAlignment)Convert.ToInt32(item.Value);
                 }
                 else if (IsEqual(name, "VAlign"))
                 {
-                    var value = Convert.ToInt32(item.Value);
-                    VAlign = (VAlignment)value;
+                    VAlign = (VAlignment)Convert.ToInt32(item.Value);
                 }
                 else if (IsEqual(name, "Indent"))
                 {
@@ -119,14 +117,13 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     // Each child wraps a cell whose content sits under a "root" element, mirroring
                     // the "cell" wrapper the writer builds.
                     List<FreeChartCell> list = new List<FreeChartCell>();
-                    var elements = item.Elements();
-                    foreach (var subitem in elements)
+                    foreach (var subitem in item.Elements())
                     {
-                        FreeChartCell doc = new FreeChartCell();
+                        FreeChartCell cell = new FreeChartCell();
                         // The wrapper element's own name is not checked, only its "root" child is
                         // used.
-                        doc.FillFromXml(subitem.Element("root"));
-                        list.Add(doc);
+                        cell.FillFromXml(subitem.Element("root"));
+                        list.Add(cell);
                     }
                     // An FCells element with no children yields an empty array rather than null,
                     // so an empty list survives a round trip as empty.
@@ -161,13 +158,13 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             {
                 XElement element = new XElement("FCells");
                 node.Add(element);
-                foreach (var item2 in FCells)
+                foreach (var cell in FCells)
                 {
-                    XElement element2 = new XElement("cell");
+                    XElement cellElement = new XElement("cell");
                     // Each cell's XML document root is nested inside a "cell" element so the
                     // reader can find it with Element("root").
-                    element2.Add(item2.ToXml().Root);
-                    element.Add(element2);
+                    cellElement.Add(cell.ToXml().Root);
+                    element.Add(cellElement);
                 }
             }
         }

@@ -145,11 +145,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     List<DisplayData> labels = new List<DisplayData>();
                     foreach (var xLabel in element.Elements())
                     {
-                        DisplayData thing = new DisplayData();
+                        DisplayData label = new DisplayData();
                         // Labels are nested as real XML, each Label wrapping a root element,
                         // unlike Value and GaugeColor, which are stored as text.
-                        thing.FillFromXml(xLabel.Element("root"));
-                        labels.Add(thing);
+                        label.FillFromXml(xLabel.Element("root"));
+                        labels.Add(label);
                     }
                     this.Labels = labels.ToArray();
                 }

@@ -110,34 +110,31 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 else if (IsEqual(name, "PivotItemList"))
                 {
                     List<PivotItem> list = new List<PivotItem>();
-                    var elements = item.Elements();
-                    foreach (var subitem in elements)
+                    foreach (var subitem in item.Elements())
                     {
-                        PivotItem doc = new PivotItem();
+                        PivotItem pivotItem = new PivotItem();
                         // Each item is read from the "root" child of its wrapper element, matching
                         // the "PivotItem" wrapper the writer adds.
-                        doc.FillFromXml(subitem.Element("root"));
-                        list.Add(doc);
+                        pivotItem.FillFromXml(subitem.Element("root"));
+                        list.Add(pivotItem);
                     }
                     PivotItemList = list.ToArray();
                 }
                 else if (IsEqual(name, "PivotOtherItemList"))
                 {
                     List<PivotItem> list = new List<PivotItem>();
-                    var elements = item.Elements();
-                    foreach (var subitem in elements)
+                    foreach (var subitem in item.Elements())
                     {
-                        PivotItem doc = new PivotItem();
-                        doc.FillFromXml(subitem.Element("root"));
-                        list.Add(doc);
+                        PivotItem pivotItem = new PivotItem();
+                        pivotItem.FillFromXml(subitem.Element("root"));
+                        list.Add(pivotItem);
                     }
                     PivotOtherItemList = list.ToArray();
                 }
                 else if (IsEqual(name, "SelectedValues"))
                 {
                     List<string> list = new List<string>();
-                    var elements = item.Elements();
-                    foreach (var subitem in elements)
+                    foreach (var subitem in item.Elements())
                     {
                         // Only each child's text is kept; the child names are not checked.
                         list.Add(subitem.Value);
@@ -146,8 +143,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 }
                 else if (IsEqual(name, "Type"))
                 {
-                    var value = Convert.ToInt32(item.Value);
-                    Type = (PivotType)value;
+                    Type = (PivotType)Convert.ToInt32(item.Value);
                 }
                 else if (IsEqual(name, "Position"))
                 {
@@ -203,8 +199,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 else if (IsEqual(name, "SelectedDisplayValues"))
                 {
                     List<string> list = new List<string>();
-                    var elements = item.Elements();
-                    foreach (var subitem in elements)
+                    foreach (var subitem in item.Elements())
                     {
                         list.Add(subitem.Value);
                     }
@@ -213,8 +208,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 else if (IsEqual(name, "Level"))
                 {
                     List<string> list = new List<string>();
-                    var elements = item.Elements();
-                    foreach (var subitem in elements)
+                    foreach (var subitem in item.Elements())
                     {
                         list.Add(subitem.Value);
                     }
@@ -248,33 +242,33 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             {
                 XElement element = new XElement("PivotItemList");
                 node.Add(element);
-                foreach (var item2 in PivotItemList)
+                foreach (var pivotItem in PivotItemList)
                 {
-                    XElement element2 = new XElement("PivotItem");
-                    element2.Add(item2.ToXml().Root);
-                    element.Add(element2);
+                    XElement itemElement = new XElement("PivotItem");
+                    itemElement.Add(pivotItem.ToXml().Root);
+                    element.Add(itemElement);
                 }
             }
             if (PivotOtherItemList != null)
             {
                 XElement element = new XElement("PivotOtherItemList");
                 node.Add(element);
-                foreach (var item2 in PivotOtherItemList)
+                foreach (var pivotItem in PivotOtherItemList)
                 {
-                    XElement element2 = new XElement("PivotItem");
-                    element2.Add(item2.ToXml().Root);
-                    element.Add(element2);
+                    XElement itemElement = new XElement("PivotItem");
+                    itemElement.Add(pivotItem.ToXml().Root);
+                    element.Add(itemElement);
                 }
             }
             if (SelectedValues != null)
             {
                 XElement element = new XElement("SelectedValues");
                 node.Add(element);
-                foreach (var item2 in SelectedValues)
+                foreach (var value in SelectedValues)
                 {
                     // Every selected value is written as a "SelectedValue" child; the reader
                     // accepts any child name.
-                    WriteString(element, "SelectedValue", item2.ToString());
+                    WriteString(element, "SelectedValue", value.ToString());
                 }
             }
             WriteInteger(node, "Type", (int)Type);
@@ -307,19 +301,19 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             {
                 XElement element = new XElement("SelectedDisplayValues");
                 node.Add(element);
-                foreach (var item2 in SelectedDisplayValues)
+                foreach (var value in SelectedDisplayValues)
                 {
-                    WriteString(element, "SelectedDisplayValue", item2.ToString());
+                    WriteString(element, "SelectedDisplayValue", value.ToString());
                 }
             }
             if (Level != null)
             {
                 XElement element = new XElement("Level");
                 node.Add(element);
-                foreach (var item2 in Level)
+                foreach (var level in Level)
                 {
                     // Each level is written as an "Lv" child of the Level element.
-                    WriteString(element, "Lv", item2.ToString());
+                    WriteString(element, "Lv", level.ToString());
                 }
             }
             // bool.ToString gives "True"/"False", which Convert.ToBoolean reads back.

@@ -80,11 +80,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     List<PivotItem> list = new List<PivotItem>();
                     // Each wrapper element must contain a child named "root". That child is what
                     // FillFromXml reads.
-                    foreach (var xx in x.Elements())
+                    foreach (var wrapper in x.Elements())
                     {
-                        PivotItem o = new PivotItem();
-                        o.FillFromXml(xx.Element("root"));
-                        list.Add(o);
+                        PivotItem child = new PivotItem();
+                        child.FillFromXml(wrapper.Element("root"));
+                        list.Add(child);
                     }
                     // A present but empty "Childrens" element gives an empty array. A missing one
                     // leaves Children null.

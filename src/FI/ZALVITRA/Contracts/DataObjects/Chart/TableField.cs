@@ -95,8 +95,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 {
                     // The integer is cast without a range check, so undefined values are kept
                     // as-is. DBDataType starts at 1, which means 0 is not a named member.
-                    int s = Convert.ToInt32(x.Value);
-                    this.FieldDataType = (DBDataType)s;
+                    this.FieldDataType = (DBDataType)Convert.ToInt32(x.Value);
                 }
                 else if (IsEqual(name, "FieldName"))
                 {
