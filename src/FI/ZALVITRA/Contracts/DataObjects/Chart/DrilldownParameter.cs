@@ -59,9 +59,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     List<Pivot> list = new List<Pivot>();
                     foreach (var childNode in el.Elements())
                     {
-                        string text = (string)childNode.Value;
                         Pivot pivot = new Pivot();
-                        pivot.FillFromXml(XElement.Parse(text));
+                        pivot.FillFromXml(XElement.Parse(childNode.Value));
 
                         list.Add(pivot);
                     }
@@ -85,9 +84,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     List<ChartQueryY> list = new List<ChartQueryY>();
                     foreach (var childNode in el.Elements())
                     {
-                        string text = (string)childNode.Value;
                         ChartQueryY obj = new ChartQueryY();
-                        obj.FillFromXml(XElement.Parse(text));
+                        obj.FillFromXml(XElement.Parse(childNode.Value));
 
                         list.Add(obj);
                     }
@@ -98,9 +96,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     List<ChartQueryY> list = new List<ChartQueryY>();
                     foreach (var childNode in el.Elements())
                     {
-                        string text = (string)childNode.Value;
                         ChartQueryY obj = new ChartQueryY();
-                        obj.FillFromXml(XElement.Parse(text));
+                        obj.FillFromXml(XElement.Parse(childNode.Value));
 
                         list.Add(obj);
                     }
@@ -111,9 +108,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     List<ChartQueryY> list = new List<ChartQueryY>();
                     foreach (var childNode in el.Elements())
                     {
-                        string text = (string)childNode.Value;
                         ChartQueryY obj = new ChartQueryY();
-                        obj.FillFromXml(XElement.Parse(text));
+                        obj.FillFromXml(XElement.Parse(childNode.Value));
 
                         list.Add(obj);
                     }
@@ -175,9 +171,9 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             {
                 XElement newChildNode = new XElement("XValuesList");
                 node.Add(newChildNode);
-                foreach (ChartQueryY asset in this.XValues)
+                foreach (ChartQueryY value in this.XValues)
                 {
-                    DataTransferObject2.WriteString(newChildNode, "XValuesNode", asset.ToXml().ToString());
+                    DataTransferObject2.WriteString(newChildNode, "XValuesNode", value.ToXml().ToString());
                 }
             }
 
@@ -185,9 +181,9 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             {
                 XElement newChildNode = new XElement("YSValuesList");
                 node.Add(newChildNode);
-                foreach (ChartQueryY asset in this.YSValues)
+                foreach (ChartQueryY value in this.YSValues)
                 {
-                    DataTransferObject2.WriteString(newChildNode, "YSValuesNode", asset.ToXml().ToString());
+                    DataTransferObject2.WriteString(newChildNode, "YSValuesNode", value.ToXml().ToString());
                 }
             }
 
@@ -195,9 +191,9 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             {
                 XElement newChildNode = new XElement("ZValuesList");
                 node.Add(newChildNode);
-                foreach (ChartQueryY asset in this.ZValues)
+                foreach (ChartQueryY value in this.ZValues)
                 {
-                    DataTransferObject2.WriteString(newChildNode, "ZValuesNode", asset.ToXml().ToString());
+                    DataTransferObject2.WriteString(newChildNode, "ZValuesNode", value.ToXml().ToString());
                 }
             }
 

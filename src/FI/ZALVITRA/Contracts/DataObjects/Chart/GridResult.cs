@@ -221,11 +221,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 {
                     List<DisplayData> items = new List<DisplayData>();
 
-                    foreach (XElement xparam in element.Elements())
+                    foreach (XElement xValue in element.Elements())
                     {
-                        DisplayData pParam = new DisplayData();
-                        pParam.FillFromXml(xparam.Element("root"));
-                        items.Add(pParam);
+                        DisplayData value = new DisplayData();
+                        value.FillFromXml(xValue.Element("root"));
+                        items.Add(value);
                     }
                     this.Values = items.ToArray();
                 }
@@ -263,11 +263,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 
                 // Each value is wrapped in a Value element around its own root, the shape the
                 // reader's Element("root") lookup expects.
-                foreach (DisplayData Single in this.Values)
+                foreach (DisplayData value in this.Values)
                 {
-                    XElement eColumn = new XElement("Value");
-                    eColumn.Add(Single.ToXml().Root);
-                    eRoot.Add(eColumn);
+                    XElement eValue = new XElement("Value");
+                    eValue.Add(value.ToXml().Root);
+                    eRoot.Add(eValue);
                 }
             }
 

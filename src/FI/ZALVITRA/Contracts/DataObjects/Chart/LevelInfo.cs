@@ -18,8 +18,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
         protected override void OnXmlDeserialize(XElement node)
         {
             base.OnXmlDeserialize(node);
-            var elements = node.Elements();
-            foreach (var ele in elements)
+            foreach (var ele in node.Elements())
             {
                 var name = ele.Name.ToString();
                 if (IsEqual(name, "ID"))

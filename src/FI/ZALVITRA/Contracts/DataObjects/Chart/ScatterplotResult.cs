@@ -53,8 +53,6 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
         {
             base.OnXmlDeserialize(node);
 
-            SupportedTypes nType;
-
             foreach (XElement element in node.Elements())
             {
                 String nName = element.Name.ToString();
@@ -70,18 +68,18 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 else if (IsEqual(nName, "SeriesValue"))
                 {
                     // SeriesValue is an object of any supported type, so the type is read back
-                    // from the element; nType is not used after this.
-                    this.SeriesValue = DataTransferObject2.DeserializeObject(element, out nType); ;
+                    // from the element.
+                    this.SeriesValue = DataTransferObject2.DeserializeObject(element, out _);
                 }
                 else if (IsEqual(nName, "XValue"))
                 {
                     // The cast throws if the stored element deserializes to anything other than
                     // DisplayDecimalData.
-                    this.XValue =(DisplayDecimalData) DataTransferObject2.DeserializeObject(element, out nType);
+                    this.XValue =(DisplayDecimalData) DataTransferObject2.DeserializeObject(element, out _);
                 }
                 else if (IsEqual(nName, "YValue"))
                 {
-                    this.YValue =(DisplayDecimalData) DataTransferObject2.DeserializeObject(element, out nType);
+                    this.YValue =(DisplayDecimalData) DataTransferObject2.DeserializeObject(element, out _);
                 }
                 else if (IsEqual(nName, "SeriesText"))
                 {
@@ -345,9 +343,9 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
 
                     foreach (XElement xItem in element.Elements())
                     {
-                        ScatterplotData itm = new ScatterplotData();
-                        itm.FillFromXml(xItem.Element("root"));
-                        items.Add(itm);
+                        ScatterplotData point = new ScatterplotData();
+                        point.FillFromXml(xItem.Element("root"));
+                        items.Add(point);
                     }
                     this.Data = items.ToArray();
                 }
@@ -364,9 +362,9 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     List<ScatterplotTarget> items = new List<ScatterplotTarget>();
                     foreach (XElement xTarget in element.Elements())
                     {
-                        var thing = new ScatterplotTarget();
-                        thing.FillFromXml(xTarget.Element("root"));
-                        items.Add(thing);
+                        var target = new ScatterplotTarget();
+                        target.FillFromXml(xTarget.Element("root"));
+                        items.Add(target);
                     }
                     this.Target = items.ToArray();
                 }
@@ -433,10 +431,10 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 XElement eRoot = new XElement("Datas");
                 node.Add(eRoot);
 
-                foreach (ScatterplotData single in this.Data)
+                foreach (ScatterplotData point in this.Data)
                 {
                     XElement eItem = new XElement("Data");
-                    eItem.Add(single.ToXml().Root);
+                    eItem.Add(point.ToXml().Root);
                     eRoot.Add(eItem);
                 }
             }

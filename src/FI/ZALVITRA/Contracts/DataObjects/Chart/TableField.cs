@@ -124,12 +124,11 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     // Each entry holds a MultiLevelField document stored as escaped text, so it is
                     // re-parsed. Malformed text throws.
                     this.MultiLevelFields = new List<MultiLevelField>();
-                    foreach (var language in x.Elements())
+                    foreach (var fieldElement in x.Elements())
                     {
-                        string dllname = language.Value;
-                        MultiLevelField lang = new MultiLevelField();
-                        lang.FillFromXml(XElement.Parse(dllname));
-                        this.MultiLevelFields.Add(lang);
+                        MultiLevelField field = new MultiLevelField();
+                        field.FillFromXml(XElement.Parse(fieldElement.Value));
+                        this.MultiLevelFields.Add(field);
                     }
                 }
             }
@@ -159,13 +158,13 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             // list.
             if (this.MultiLevelFields != null)
             {
-                XElement languages = new XElement("MultiLevelFields");
-                node.Add(languages);
-                foreach (var language in MultiLevelFields)
+                XElement fields = new XElement("MultiLevelFields");
+                node.Add(fields);
+                foreach (var field in MultiLevelFields)
                 {
                     // The child document is written as a string value, matching the XElement.Parse
                     // on read.
-                    WriteString(languages, "MultiLevelField", language.ToXml().ToString());
+                    WriteString(fields, "MultiLevelField", field.ToXml().ToString());
                 }
             }
         }

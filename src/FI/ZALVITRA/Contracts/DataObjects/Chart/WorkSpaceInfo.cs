@@ -60,9 +60,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     List<WorkSpaceLanguage> list = new List<WorkSpaceLanguage>();
                     foreach (XElement eleItem in ele.Elements())
                     {
-                        string value = eleItem.Value;
                         WorkSpaceLanguage obj = new WorkSpaceLanguage();
-                        obj.FillFromXml(XElement.Parse(value));
+                        obj.FillFromXml(XElement.Parse(eleItem.Value));
                         list.Add(obj);
                     }
                     this.Languages = list;
@@ -322,9 +321,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     List<BoardLanguage> list = new List<BoardLanguage>();
                     foreach (XElement eleItem in ele.Elements())
                     {
-                        string value = eleItem.Value;
                         BoardLanguage obj = new BoardLanguage();
-                        obj.FillFromXml(XElement.Parse(value));
+                        obj.FillFromXml(XElement.Parse(eleItem.Value));
                         list.Add(obj);
                     }
                     this.Languages = list;
@@ -639,9 +637,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     List<ChartFilter> chartFilterList = new List<ChartFilter>();
                     foreach (XElement eleItem in ele.Elements())
                     {
-                        string value = eleItem.Value;
                         ChartFilter chartFilter = new ChartFilter();
-                        chartFilter.FillFromXml(XElement.Parse(value));
+                        chartFilter.FillFromXml(XElement.Parse(eleItem.Value));
                         chartFilterList.Add(chartFilter);
                     }
                     this.UserChartFilter = chartFilterList.ToArray();
@@ -659,13 +656,13 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             // A null array writes nothing, so after reading back the property stays null.
             if (this.UserChartFilter != null)
             {
-                var eleLanguages = new XElement("UserChartFilter");
-                node.Add(eleLanguages);
+                var eleFilters = new XElement("UserChartFilter");
+                node.Add(eleFilters);
                 foreach (var item in this.UserChartFilter)
                 {
                     // Each filter is stored as escaped XML text under a "ChartFilter" element. The
                     // reader parses the value and does not look at the element name.
-                    WriteString(eleLanguages, "ChartFilter", item.ToXml().ToString());
+                    WriteString(eleFilters, "ChartFilter", item.ToXml().ToString());
 
                 }
 

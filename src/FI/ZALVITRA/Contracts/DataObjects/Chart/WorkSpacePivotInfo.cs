@@ -59,13 +59,13 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                 if (IsEqual(name, "Relations"))
                 {
                     List<WorkspacePivotRelation> relations = new List<WorkspacePivotRelation>();
-                    foreach (var s in x.Elements())
+                    foreach (var wrapper in x.Elements())
                     {
-                        WorkspacePivotRelation o = new WorkspacePivotRelation();
+                        WorkspacePivotRelation relation = new WorkspacePivotRelation();
                         // Each child must wrap a "root" element, which is the layout
                         // OnXmlSerialize produces.
-                        o.FillFromXml(s.Element("root"));
-                        relations.Add(o);
+                        relation.FillFromXml(wrapper.Element("root"));
+                        relations.Add(relation);
                     }
                     this.Relations = relations.ToArray();
                 }
@@ -91,9 +91,8 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
                     this.Languages = new List<WorkspacePivotLanguage>();
                     foreach (var language in x.Elements())
                     {
-                        string dllname = language.Value;
                         WorkspacePivotLanguage lang = new WorkspacePivotLanguage();
-                        lang.FillFromXml(XElement.Parse(dllname));
+                        lang.FillFromXml(XElement.Parse(language.Value));
                         this.Languages.Add(lang);
                     }
                 }
@@ -117,10 +116,10 @@ namespace FI.ZALVITRA.Contracts.DataObjects.Chart
             {
                 XElement relations = new XElement("Relations"); // 添加 整个关系的集合
                 node.Add(relations);
-                foreach (WorkspacePivotRelation s in Relations)
+                foreach (WorkspacePivotRelation relation in Relations)
                 {
                     XElement item = new XElement("Relation"); // 关系的一条（序列化后的）数据
-                    item.Add(s.ToXml().Root);
+                    item.Add(relation.ToXml().Root);
                     relations.Add(item);
                 }
             }

@@ -255,9 +255,6 @@ namespace FI.ZALVITRA.Contracts.DataObjects.FRS
         protected override void OnXmlDeserialize(XElement node)
         {
             base.OnXmlDeserialize(node);
-            // valueType is passed out of DeserializeObject, which sets it while decoding the
-            // stored type of Value.
-            SupportedTypes valueType = default(SupportedTypes);
             foreach (XElement n in node.Elements())
             {
                 string name = n.Name.ToString();
@@ -304,7 +301,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects.FRS
                 else if (IsEqual(name, "UnderLine"))
                     this.UnderLine = (ECellUnderLine)int.Parse(n.Value);
                 else if (IsEqual(name, "Value"))
-                    this.Value = DeserializeObject(n, out valueType);
+                    this.Value = DeserializeObject(n, out _);
             }
         }
 
