@@ -69,7 +69,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
 
             // Each field falls back to its default when its element is absent: 0 for ID, an empty
             // string for text.
-            this.ID = ReadSubnode(node, "ID", (long)0);
+            this.ID = ReadSubnode(node, "ID", 0L);
             this.RefID = ReadSubnode(node, "RefID", string.Empty);
             this.RefType = ReadSubnode(node, "RefType", string.Empty);
             this.Comments = ReadSubnode(node, "Comments", string.Empty);

@@ -106,8 +106,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                  else if (IsEqual(childName, "Items"))
                  {
                      // The cast throws if the array holds anything other than StringKeyValue.
-                     var items = (StringKeyValue[])DeserializeDTOArray(child);
-                     _Items.AddRange(items);
+                     _Items.AddRange((StringKeyValue[])DeserializeDTOArray(child));
                  }
              }
          }
@@ -134,8 +133,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
              {
                  var items = new XElement("Items");
                  node.Add(items);
-                 var arr = Items.ToArray();
-                 SerializeDTOArray(items, arr);
+                 SerializeDTOArray(items, Items.ToArray());
              }
          }
      }
