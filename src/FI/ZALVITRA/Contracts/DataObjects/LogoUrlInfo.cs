@@ -221,7 +221,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                 // throw.
                 return JsonConvert.DeserializeObject<LogoUrlLanguage[]>(str);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return new LogoUrlLanguage[0];
             }
@@ -295,7 +295,7 @@ namespace FI.ZALVITRA.Contracts.DataObjects
                 }
                 return JsonConvert.DeserializeObject<LinkNameLanguage[]>(str);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return new LinkNameLanguage[0];
             }
